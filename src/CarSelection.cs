@@ -58,8 +58,8 @@ public class CarSelection : MonoBehaviour
         saveGameData();
         TotalCoin.text = totalCoins + string.Empty;
 
-        carButton1 = GameObject.Find("Next").GetComponent<Button>();
-        carButton2 = GameObject.Find("Prev").GetComponent<Button>();
+        carButton1 = GameObject.Find("Prev").GetComponent<Button>();
+        carButton2 = GameObject.Find("Next").GetComponent<Button>();
 
         carNumber = 1;
 

@@ -237,7 +237,7 @@ public class GamePlay : MonoBehaviour
 	
 	public void loadCar()
 	{
-			player_name = PlayerPrefs.GetString("Carname");
+			player_name = "car" + PlayerPrefs.GetInt("car");
 			if (player_name == "car1")
 			{ 
 				levelname = PlayerPrefs.GetInt("Car1Level")+1;

@@ -18,6 +18,7 @@ public class HelicopterMovement : MonoBehaviour {
 	float GroundDistance;
 
 	public bool side;
+	GamePlay gamePlay;
 
 
 	// Use this for initialization
@@ -26,6 +27,7 @@ public class HelicopterMovement : MonoBehaviour {
 		enginestart=false;
 		planecontrol=false;
 		levelcomplete=false;
+		gamePlay = (GamePlay)FindObjectOfType(typeof(GamePlay));
 	}
 	// Update is called once per frame
 	void Update () {
@@ -73,6 +75,15 @@ public class HelicopterMovement : MonoBehaviour {
 	public void downward(){
 		if(! IsGrounded)
 		upanddown_value = -1;
+	}
+	void OnTriggerEnter(Collider other) {
+		if(other.gameObject.tag == "Enemy"){
+			gamePlay.checkPoint();
+			other.gameObject.SetActive(false);
+		}
+	}
+	void OnCollisionEnter(Collision collisionInfo) {
+		StartCoroutine(gamePlay.collisioneffect());
 	}
 	void OnCollisionExit(Collision collisionInfo) {
 		IsGrounded = false;

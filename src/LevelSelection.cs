@@ -33,7 +33,7 @@ public class LevelSelection : MonoBehaviour
         if (player_name == 1)
         {
             // Inclusive bound: a saved value of N unlocks buttons 0 to N, i.e. N + 1 levels; a
-            // missing key unlocks only the first. Cars 1 to 3 keep their own progress keys; any
+            // missing key unlocks only the first. Cars 1 to 4 keep their own progress keys; any
             // other car uses "LevelCompleted".
             for (int i = 0; i <= PlayerPrefs.GetInt("Car1Level"); i++)
             {
@@ -50,6 +50,13 @@ public class LevelSelection : MonoBehaviour
         else if (player_name == 3)
         {
             for (int i = 0; i <= PlayerPrefs.GetInt("Car3Level"); i++)
+            {
+                btnContainer.gameObject.transform.GetChild(i).GetComponent<Button>().interactable = true;
+            }
+        }
+        else if (player_name == 4)
+        {
+            for (int i = 0; i <= PlayerPrefs.GetInt("Car4Level"); i++)
             {
                 btnContainer.gameObject.transform.GetChild(i).GetComponent<Button>().interactable = true;
             }
