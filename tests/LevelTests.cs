@@ -116,16 +116,14 @@ public class LevelTests
         Assert.True(Game.Active("LevelCompletePanel"));
     }
 
-    [Theory]
-    [InlineData(0, "TimeUpPanel")]
-    [InlineData(50, "ExtraTimePanel")]
-    public void RunningOutOfTimeEndsTheLevelOrOffersExtraTime(int sessionCoins, string panel)
+    [Fact]
+    public void RunningOutOfTimeWithUnderFiftySessionCoinsEndsTheLevel()
     {
-        Game.StartLevel(1);
-        GamePlay.TotalCoin = sessionCoins;
+        Game.StartLevel(1, ("Coin", 500));
+        GamePlay.TotalCoin = 49;
         timer.timeLeft = 0.5f;
         Game.Do("wait 1");
-        Assert.True(Game.Active(panel));
+        Assert.True(Game.Active("TimeUpPanel"));
         Assert.Equal("Time : 0", Game.Find<Text>("Time").text);
     }
 
@@ -135,7 +133,9 @@ public class LevelTests
         GamePlay play = Game.StartLevel(1, ("Coin", 120));
         GamePlay.TotalCoin = 50;
         timer.timeLeft = 0.5f;
-        Game.Do("wait 1", "click Buy10s", "wait 1");
+        Game.Do("wait 1");
+        Assert.True(Game.Active("ExtraTimePanel"));
+        Game.Do("click Buy10s", "wait 1");
         Assert.Equal(70, PlayerPrefs.GetInt("Coin"));
         Assert.InRange(timer.timeLeft, 8.9f, 9.1f);
         Assert.True(Game.Active("ControlsPanel"));
@@ -246,7 +246,8 @@ public class LevelTests
     [Fact]
     public void HelpersSetTheirAnimationsAndSound()
     {
-        GamePlay play = Game.StartLevel(1);
+        Game.Load("Level1", ("car", 1), ("CurrentLevel", 1));
+        GamePlay play = Game.Find<GamePlay>("GamePlay");
         heliDoorAnim door = Game.Find<heliDoorAnim>("Door");
         door.closedoor();
         Assert.Equal(2, door.anim.GetInteger("sit"));
