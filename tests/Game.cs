@@ -21,10 +21,16 @@ static class Game
         Do("load " + scene);
     }
 
-    /// <summary>Loads a level with car 1 chosen, waits out the loading, starts and waits for the controls.</summary>
-    public static GamePlay StartLevel(int level, params (string, int)[] prefs)
+    /// <summary>Loads a level with car 1 chosen; the given values come after and may change that.</summary>
+    public static void LoadLevel(int level, params (string, int)[] prefs)
     {
         Load("Level1", new[] { ("car", 1), ("CurrentLevel", level) }.Concat(prefs).ToArray());
+    }
+
+    /// <summary>Loads a level, waits out the loading, starts and waits for the controls.</summary>
+    public static GamePlay StartLevel(int level, params (string, int)[] prefs)
+    {
+        LoadLevel(level, prefs);
         Do("wait 9", "click StartTimer", "wait 9");
         return Find<GamePlay>("GamePlay");
     }

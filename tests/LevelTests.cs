@@ -24,7 +24,7 @@ public class LevelTests
     [Fact]
     public void StartingOpensTheDoorWalksThePilotAndLiftsTheHelicopter()
     {
-        Game.Load("Level1", ("car", 1), ("CurrentLevel", 1));
+        Game.LoadLevel(1);
         Game.Do("wait 9", "click StartTimer", "wait 1");
         Assert.Equal(1, Game.Find<Animator>("DoorAnimator").GetInteger("sit"));
         Assert.True(Game.Find<char_walk>("character").transform.position.z > 0.9f);
@@ -223,7 +223,7 @@ public class LevelTests
     [Fact]
     public void AiHelicoptersFlySpinTheirRotorsAndTurnAtDirectionMarkers()
     {
-        Game.Load("Level1", ("car", 1), ("CurrentLevel", 1));
+        Game.LoadLevel(1);
         Transform ai = GameObject.Find("AIHelicopter").transform;
         Game.Do("wait 2");
         Assert.InRange(ai.position.z, 409.9f, 410.1f);
@@ -235,7 +235,7 @@ public class LevelTests
     [Fact]
     public void TheBulletFliesForwardAndIsGoneAfterTwoSeconds()
     {
-        Game.Load("Level1", ("car", 1), ("CurrentLevel", 1));
+        Game.LoadLevel(1);
         Transform bullet = GameObject.Find("Bullet").transform;
         Game.Do("wait 1");
         Assert.InRange(bullet.position.z, -49.25f, -49.15f);
@@ -246,7 +246,7 @@ public class LevelTests
     [Fact]
     public void HelpersSetTheirAnimationsAndSound()
     {
-        Game.Load("Level1", ("car", 1), ("CurrentLevel", 1));
+        Game.LoadLevel(1);
         GamePlay play = Game.Find<GamePlay>("GamePlay");
         heliDoorAnim door = Game.Find<heliDoorAnim>("Door");
         door.closedoor();
