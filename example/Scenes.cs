@@ -182,7 +182,7 @@ public static class Scenes
         HelicopterMovement movement = helicopter.AddComponent<HelicopterMovement>();
         movement.joystick = joystick.gameObject;
         movement.movementspeed = 10;
-        movement.rotationspeed = 1;
+        movement.rotationspeed = 60;
         movement.upanddown_speed = 3;
         movement.Rotorblade = new[] { new GameObject("Rotor", helicopter.transform), new GameObject("TailRotor", helicopter.transform) };
         movement.helicopter_body = new GameObject("HelicopterBody", helicopter.transform);

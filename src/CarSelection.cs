@@ -274,11 +274,8 @@ public class CarSelection : MonoBehaviour
         }
         else
         {
-            if (carNumber == 2)
-            {
-                CostText[0].transform.parent.transform.gameObject.SetActive(true);
-                Buy[0].transform.parent.transform.gameObject.SetActive(true);
-            }
+            CostText[0].transform.parent.transform.gameObject.SetActive(true);
+            Buy[0].transform.parent.transform.gameObject.SetActive(true);
             // e.g. "Cost :60000" for car 4.
             CostText[0].GetComponent<Text>().text = "Cost :" + price[carNumber] + string.Empty;
             lockIcon[0].enabled = true;

@@ -73,6 +73,7 @@ public class GamePlay : MonoBehaviour
 	{
         Ad = GetComponent<AD>();
 		GameStart = false;
+		TotalCoin = 0;
 		FPS.text = "Start";
 		 StartCoroutine(Initializ());
 		crashSoundSource = gameObject.AddComponent<AudioSource> ();
@@ -92,7 +93,7 @@ public class GamePlay : MonoBehaviour
             arrow.transform.LookAt(parkingArea[totalParking - ParkingAreaLeft].transform);
             Vector3 a = Players[0].transform.position;
             Vector3 b = parkingArea[totalParking - ParkingAreaLeft].transform.position;
-            float cal = Mathf.Round((a - b).sqrMagnitude / 10000 * 100) / 100;
+            float cal = Mathf.Round((a - b).magnitude / 1000 * 100) / 100;
             Distance_Text.text = "Dist " + cal + " Km";
 
         }
@@ -193,7 +194,7 @@ public class GamePlay : MonoBehaviour
 	{
 		if (_event == 0)
 		{
-            if (TotalCoin < 50)
+            if (PlayerPrefs.GetInt("Coin") < 50)
             {
                 Timeup();
             }
@@ -334,7 +335,7 @@ public class GamePlay : MonoBehaviour
 	public void coinCollected()
 	{
 				TotalCoin += 100;
-			int a = PlayerPrefs.GetInt("Coin") + TotalCoin;
+			int a = PlayerPrefs.GetInt("Coin") + 100;
 			PlayerPrefs.SetInt("Coin", a);
 		updateGameStatus();
 

@@ -39,7 +39,7 @@ public class HelicopterMovement : MonoBehaviour {
 		transform.Translate (0, upanddown_value * Time.deltaTime * upanddown_speed, Time.deltaTime * joy_v * movementspeed);
 
 		helicopter_body.transform.localRotation = Quaternion.Euler (10 * joy_v,0,0);
-		transform.Rotate(Vector3.down * joy_h);
+		transform.Rotate(Vector3.down * joy_h * rotationspeed * Time.deltaTime);
 		rotatewings();
 		}
 		

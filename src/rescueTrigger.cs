@@ -15,6 +15,7 @@ public class rescueTrigger : MonoBehaviour {
 
     public GameObject BODY;
     public GameObject helipos;
+    bool rescued;
 
 	// Use this for initialization
 	void Start () {
@@ -29,8 +30,9 @@ public class rescueTrigger : MonoBehaviour {
 	}
     public void OnTriggerEnter(Collider ParkingArea)
     {
-        if (ParkingArea.gameObject.tag == "Player")
+        if (ParkingArea.gameObject.tag == "Player" && !rescued)
         {
+            rescued = true;
          Debug.Log("rescue");
             StartCoroutine(LC_process());
 

@@ -15,7 +15,6 @@ static class Game
     {
         PlayerPrefs.DeleteAll();
         foreach ((string key, int value) in prefs) PlayerPrefs.SetInt(key, value);
-        GamePlay.TotalCoin = 0;
         Time.timeScale = 1;
         AudioListener.pause = false;
         Do("load " + scene);

@@ -55,7 +55,7 @@ public class LevelTests
         Assert.NotEqual(Quaternion.identity, GameObject.Find("Rotor").transform.rotation);
 
         Vector3 toPark = play.park.transform.position - helicopter.position;
-        Assert.Equal("Dist " + Mathf.Round(toPark.sqrMagnitude / 100) / 100 + " Km", Game.Find<Text>("Distance_mesh").text);
+        Assert.Equal("Dist " + Mathf.Round(toPark.magnitude / 10) / 100 + " Km", Game.Find<Text>("Distance_mesh").text);
         Vector3 arrowToPark = play.park.transform.position - play.arrow.transform.position;
         Vector3 pointing = play.arrow.transform.forward * arrowToPark.magnitude;
         Assert.InRange((pointing - arrowToPark).magnitude, 0, 0.01f * arrowToPark.magnitude);
@@ -106,6 +106,8 @@ public class LevelTests
     {
         GamePlay play = Game.StartLevel(1, ("Coin", 500));
         Game.FlyInto("RescueSpot");
+        Game.FlyInto("helipos");
+        Game.FlyInto("RescueSpot");
         Game.Do("wait 8.5");
         Assert.Equal(GameObject.Find("helipos").transform.position, play.Players[0].transform.position);
         Assert.Equal(1, Game.Find<Animator>("RopeAnimator").GetInteger("Rstate"));
@@ -114,13 +116,20 @@ public class LevelTests
         Assert.True(Game.Active("BODY"));
         Assert.Equal(600, PlayerPrefs.GetInt("Coin"));
         Assert.True(Game.Active("LevelCompletePanel"));
+        play.coinCollected();
+        Assert.Equal(700, PlayerPrefs.GetInt("Coin"));
+
+        Game.Do("click Retry", "wait 9", "click StartTimer", "wait 9");
+        Game.FlyInto("RescueSpot");
+        Game.Do("wait 8.5");
+        Assert.Equal(800, PlayerPrefs.GetInt("Coin"));
+        Assert.Equal("Score : " + ((int)timer.timeLeft * 5 + 1000), Game.Find<Text>("score_txt").text);
     }
 
     [Fact]
-    public void RunningOutOfTimeWithUnderFiftySessionCoinsEndsTheLevel()
+    public void RunningOutOfTimeWithUnderFiftyCoinsEndsTheLevel()
     {
-        Game.StartLevel(1, ("Coin", 500));
-        GamePlay.TotalCoin = 49;
+        Game.StartLevel(1, ("Coin", 49));
         timer.timeLeft = 0.5f;
         Game.Do("wait 1");
         Assert.True(Game.Active("TimeUpPanel"));
@@ -130,13 +139,12 @@ public class LevelTests
     [Fact]
     public void ExtraTimeCostsFiftyCoinsAndDecliningEndsTheLevel()
     {
-        GamePlay play = Game.StartLevel(1, ("Coin", 120));
-        GamePlay.TotalCoin = 50;
+        GamePlay play = Game.StartLevel(1, ("Coin", 100));
         timer.timeLeft = 0.5f;
         Game.Do("wait 1");
         Assert.True(Game.Active("ExtraTimePanel"));
         Game.Do("click Buy10s", "wait 1");
-        Assert.Equal(70, PlayerPrefs.GetInt("Coin"));
+        Assert.Equal(50, PlayerPrefs.GetInt("Coin"));
         Assert.InRange(timer.timeLeft, 8.9f, 9.1f);
         Assert.True(Game.Active("ControlsPanel"));
         Game.Do("wait 10");
@@ -163,10 +171,13 @@ public class LevelTests
     [InlineData("click Pause", "click Resume")]
     public void PausingStopsTimeAndSoundUntilResumed(string pause, string resume)
     {
-        Game.StartLevel(1);
+        GamePlay play = Game.StartLevel(1);
+        Game.Do("stick -1 0");
         Assert.Contains("[ad] interstitial not shown", Game.Output(pause));
         float timeLeft = timer.timeLeft;
+        Quaternion heading = play.Players[0].transform.rotation;
         Game.Do("wait 2");
+        Assert.Equal(heading, play.Players[0].transform.rotation);
         Assert.True(Game.Active("PausePanel"));
         Assert.Equal(timeLeft, timer.timeLeft);
         Assert.True(AudioListener.pause);

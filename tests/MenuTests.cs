@@ -33,7 +33,9 @@ public class MenuTests
         Assert.False(Game.Find<Button>("Buy").interactable);
         Assert.Equal("0", Game.Find<Text>("TotalCoin").text);
 
-        Game.Do("click Car4", "click Buy");
+        Game.Do("click Car4");
+        Assert.True(Game.Active("CostPanel") && Game.Active("BuyPanel"));
+        Game.Do("click Buy");
         Assert.Equal(0, PlayerPrefs.GetInt("car4"));
         Assert.True(Game.Active("Insufficient"));
         Game.Do("click OK");
