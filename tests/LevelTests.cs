@@ -78,7 +78,7 @@ public class LevelTests
     [Fact]
     public void LandingSavesProgressUnderTheChosenCarAndUnlocksTheNextLevel()
     {
-        GamePlay play = Game.StartLevel(1, ("car", 4));
+        Game.StartLevel(1, ("car", 4));
         Game.FlyInto("Ring1");
         Game.FlyInto("park");
         Assert.True(Game.Active("LevelCompletePanel"));
@@ -139,7 +139,7 @@ public class LevelTests
     [Fact]
     public void ExtraTimeCostsFiftyCoinsAndDecliningEndsTheLevel()
     {
-        GamePlay play = Game.StartLevel(1, ("Coin", 100));
+        Game.StartLevel(1, ("Coin", 100));
         timer.timeLeft = 0.5f;
         Game.Do("wait 1");
         Assert.True(Game.Active("ExtraTimePanel"));
