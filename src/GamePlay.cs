@@ -6,7 +6,7 @@ public class GamePlay : MonoBehaviour
  
     float[,] cameraP = new float[,]{{10f,4f},{12f,6f},{9f,4f},{9f,5f}};
     int[] levelTarget = new int[]{50,50,50,50,50, 60,60,65,65,70,70,75,75,80,80,85,90,90,95,95 };
-	int[,] exraTime = new int[,]{{50,50,45,45,40,40,35,35,30,30,25,25,20,20,10,10,5,5,5,5}};
+	int[,] extraTime = new int[,]{{50,50,45,45,40,40,35,35,30,30,25,25,20,20,10,10,5,5,5,5}};
 	int[,] levelTimer = new int[,]{{50,90,80,70,70,75,50,55,80,80,60,60,75,75,65,65,55,70,85,70}};
  	
 	int[,] levelPath = new int[,]{{6,7},{9,8},{0,14},{17,14},
@@ -75,7 +75,7 @@ public class GamePlay : MonoBehaviour
 		GameStart = false;
 		TotalCoin = 0;
 		FPS.text = "Start";
-		 StartCoroutine(Initializ());
+		 StartCoroutine(Initialize());
 		crashSoundSource = gameObject.AddComponent<AudioSource> ();
 		crashSoundSource.clip = crashSound ;
 		crashSoundSource.volume = PlayerPrefs.GetFloat ("SFXVolumeLevel");  
@@ -93,8 +93,8 @@ public class GamePlay : MonoBehaviour
             arrow.transform.LookAt(parkingArea[totalParking - ParkingAreaLeft].transform);
             Vector3 a = Players[0].transform.position;
             Vector3 b = parkingArea[totalParking - ParkingAreaLeft].transform.position;
-            float cal = Mathf.Round((a - b).magnitude / 1000 * 100) / 100;
-            Distance_Text.text = "Dist " + cal + " Km";
+            float distance = Mathf.Round((a - b).magnitude / 1000 * 100) / 100;
+            Distance_Text.text = "Dist " + distance + " Km";
 
         }
 
@@ -152,7 +152,7 @@ public class GamePlay : MonoBehaviour
 
 	// Loading Level
 
-	IEnumerator Initializ()
+	IEnumerator Initialize()
 	{
 		
 		loadCar();
@@ -309,7 +309,7 @@ public class GamePlay : MonoBehaviour
 
 		
 		timer.currentLevel=currentlevel;
-        timer.timeLeft = levelTimer[0,currentlevel-1]+exraTime[0,currentlevel-1]+10;
+        timer.timeLeft = levelTimer[0,currentlevel-1]+extraTime[0,currentlevel-1]+10;
        
 		CollisionSprite= GameObject.Find("CollisionSprite").GetComponent<Image>();
 		CollisionSprite.enabled = false;
@@ -410,8 +410,8 @@ public class GamePlay : MonoBehaviour
 
 	public void Pause()
 	{
-		MonoBehaviour  ATMEGA = cameraMainATM.GetComponent ("PlayerCameraATM") as MonoBehaviour;
-		ATMEGA.enabled = false;
+		MonoBehaviour _cameraMainATM = cameraMainATM.GetComponent ("PlayerCameraATM") as MonoBehaviour;
+		_cameraMainATM.enabled = false;
 		RandomAd.AdLoaded = false;
 		soundhandler.muteSound ();
         Ad.ShowInterstitial();
@@ -424,8 +424,8 @@ public class GamePlay : MonoBehaviour
 
 	public void Resume()
 	{
-		MonoBehaviour  ATMEGA = cameraMainATM.GetComponent ("PlayerCameraATM") as MonoBehaviour;
-		ATMEGA.enabled = true;
+		MonoBehaviour _cameraMainATM = cameraMainATM.GetComponent ("PlayerCameraATM") as MonoBehaviour;
+		_cameraMainATM.enabled = true;
 		soundhandler.muteSound ();
 		Time.timeScale = 1;
         tempObj = new int[2] { 5, 7 };
@@ -573,7 +573,7 @@ public class GamePlay : MonoBehaviour
 		}
 		else
 		{
-			tempObj = new int[1];
+			tempObj = new int[]{0};
 			SetActiveItem(tempObj);
 			lastUi=0;
 		}
@@ -721,7 +721,7 @@ public class GamePlay : MonoBehaviour
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.dordelix.trainsimulatordrive");
 		}
 	}
-	void Achivement()
+	void Achievement()
 	{
 		int car1Level = PlayerPrefs.GetInt("Car1Level");
 		if (car1Level >= 10){
