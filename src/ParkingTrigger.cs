@@ -9,17 +9,17 @@ public class ParkingTrigger : MonoBehaviour {
 
 	public static bool parked ;
 
-	GamePlay parking;
+	GamePlay gamePlay;
 	void Start () {
 		IsinnerCollider = false;
 		transform.GetComponent<Renderer>().enabled=false;
-		parking= (GamePlay)FindObjectOfType(typeof(GamePlay));
+		gamePlay= (GamePlay)FindObjectOfType(typeof(GamePlay));
 		parked=false;
 	}
 	
-	public void OnTriggerEnter(Collider ParkingArea)
+	public void OnTriggerEnter(Collider other)
     {
-		if(ParkingArea.gameObject.tag == "Player")
+		if(other.gameObject.tag == "Player")
 		{ 
 			IsinnerCollider = true;
 			GamePlay.parkingBG.GetComponent<Renderer>().material.color=Color.white;
@@ -27,7 +27,7 @@ public class ParkingTrigger : MonoBehaviour {
 			{
 				parked = true;
 
-				parking.enemyDown();
+				gamePlay.enemyDown();
 				gameObject.SetActive(false);
 			}
 			
@@ -35,9 +35,9 @@ public class ParkingTrigger : MonoBehaviour {
     }
 
 
-	public void OnTriggerExit(Collider ParkingArea)
+	public void OnTriggerExit(Collider other)
 	{
-		if(ParkingArea.gameObject.tag == "Player")
+		if(other.gameObject.tag == "Player")
 		{ 
 			IsinnerCollider = false;
 			GamePlay.parkingBG.GetComponent<Renderer>().material.color=Color.yellow;
@@ -49,7 +49,7 @@ public class ParkingTrigger : MonoBehaviour {
 	IEnumerator levelComplete()
 	{
 		
-		parking.enemyDown();
+		gamePlay.enemyDown();
 		PlayerCar.GetComponent<Rigidbody>().isKinematic = true;
 		
 		yield return new WaitForSeconds(0.5f);

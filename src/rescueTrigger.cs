@@ -6,7 +6,7 @@ public class rescueTrigger : MonoBehaviour {
   charac_anim ca;
   heliDoorAnim doorst;
   rope_Anim ropest;
-    GamePlay st;
+    GamePlay gamePlay;
 
     public GameObject Climb_character;
     public GameObject drowncharacter;
@@ -20,7 +20,7 @@ public class rescueTrigger : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        st = (GamePlay)FindObjectOfType(typeof(GamePlay));
+        gamePlay = (GamePlay)FindObjectOfType(typeof(GamePlay));
         
 	}
 	
@@ -28,9 +28,9 @@ public class rescueTrigger : MonoBehaviour {
 	void Update () {
 		
 	}
-    public void OnTriggerEnter(Collider ParkingArea)
+    public void OnTriggerEnter(Collider other)
     {
-        if (ParkingArea.gameObject.tag == "Player" && !rescued)
+        if (other.gameObject.tag == "Player" && !rescued)
         {
             rescued = true;
          Debug.Log("rescue");
@@ -47,13 +47,13 @@ public class rescueTrigger : MonoBehaviour {
     {
         yield return new WaitForSeconds(0.5f);
         camera1.SetActive(false);
-        st.offvehiclecontrol();
-        st.Players[0].transform.position = helipos.transform.position;
-        st.Players[0].transform.rotation = helipos.transform.rotation;
-        st.park.SetActive(false);
+        gamePlay.offvehiclecontrol();
+        gamePlay.Players[0].transform.position = helipos.transform.position;
+        gamePlay.Players[0].transform.rotation = helipos.transform.rotation;
+        gamePlay.park.SetActive(false);
         camera3.SetActive(true);
         yield return new WaitForSeconds(0.2f);
-        st.arrow.SetActive(false); st.arrow1.SetActive(false);
+        gamePlay.arrow.SetActive(false); gamePlay.arrow1.SetActive(false);
         // FindObjectOfType finds only active objects, so the door and rope must be active by now.
         doorst = (heliDoorAnim)FindObjectOfType(typeof(heliDoorAnim));
         ropest = (rope_Anim)FindObjectOfType(typeof(rope_Anim));
@@ -71,8 +71,8 @@ public class rescueTrigger : MonoBehaviour {
         BODY.SetActive(true);
         ca.climb();
         yield return new WaitForSeconds(3.1f);
-        st.coinCollected();
-        st.LevelComplete();
+        gamePlay.coinCollected();
+        gamePlay.LevelComplete();
 
     }
 }
