@@ -18,19 +18,19 @@ public class LevelSelection : MonoBehaviour
 
     private Vector2 startPos;
 
-    int player_name;
-    LoadingScreen level;
+    int carNumber;
+    LoadingScreen loadingScreen;
     // Use this for initialization
     void Start()
     {
-        level = (LoadingScreen)FindObjectOfType(typeof(LoadingScreen));
-        player_name = PlayerPrefs.GetInt("car");
+        loadingScreen = (LoadingScreen)FindObjectOfType(typeof(LoadingScreen));
+        carNumber = PlayerPrefs.GetInt("car");
         // Locks every button but the first, so the first level is always playable.
         for (int i = 1; i < btnContainer.gameObject.transform.childCount; i++)
         {
             btnContainer.gameObject.transform.GetChild(i).GetComponent<Button>().interactable = false;
         }
-        if (player_name == 1)
+        if (carNumber == 1)
         {
             // Inclusive bound: a saved value of N unlocks buttons 0 to N, i.e. N + 1 levels; a
             // missing key unlocks only the first. Cars 1 to 4 keep their own progress keys; any
@@ -40,21 +40,21 @@ public class LevelSelection : MonoBehaviour
                 btnContainer.gameObject.transform.GetChild(i).GetComponent<Button>().interactable = true;
             }
         }
-        else if (player_name == 2)
+        else if (carNumber == 2)
         {
             for (int i = 0; i <= PlayerPrefs.GetInt("Car2Level"); i++)
             {
                 btnContainer.gameObject.transform.GetChild(i).GetComponent<Button>().interactable = true;
             }
         }
-        else if (player_name == 3)
+        else if (carNumber == 3)
         {
             for (int i = 0; i <= PlayerPrefs.GetInt("Car3Level"); i++)
             {
                 btnContainer.gameObject.transform.GetChild(i).GetComponent<Button>().interactable = true;
             }
         }
-        else if (player_name == 4)
+        else if (carNumber == 4)
         {
             for (int i = 0; i <= PlayerPrefs.GetInt("Car4Level"); i++)
             {
@@ -168,9 +168,7 @@ public class LevelSelection : MonoBehaviour
     {
         // Target width grows by 500 per page, e.g. LevelNumber 3 gives 1500; smooth sets how fast
         // the Lerp eases toward it.
-        float specs1Float = LevelNumber * 500;
-        Vector2 specs1Vec2 = new Vector3(specs1Float, 0);
-        btnContainer.rectTransform.sizeDelta = Vector2.Lerp(btnContainer.rectTransform.sizeDelta, specs1Vec2, smooth * Time.deltaTime);
+        btnContainer.rectTransform.sizeDelta = Vector2.Lerp(btnContainer.rectTransform.sizeDelta, new Vector2(LevelNumber * 500, 0), smooth * Time.deltaTime);
     }
 
     public void left_bttn()
