@@ -20,7 +20,7 @@ public class Bullet : MonoBehaviour {
 		// movement uses scaled deltaTime at 0.8 units per second.
 		if ((Time.realtimeSinceStartup - startTime)< 2)
 		{
-			this.transform.Translate(new Vector3(0,0,1) * 0.8f * Time.deltaTime);
+			this.transform.Translate(Vector3.forward * 0.8f * Time.deltaTime);
 		}
 		else
 		{
